@@ -24,7 +24,7 @@ public class CarAI : AI
 
 	private GameObject lightRed;
 
-	private GameObject lightYellow;
+	public GameObject lightYellow;
 
 	private Vector3 dir;
 

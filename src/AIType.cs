@@ -1,0 +1,5 @@
+public enum AIType
+{
+    Vertical,
+    Chanage
+}

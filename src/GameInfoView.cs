@@ -1,0 +1,6 @@
+using UnityEngine.UI;
+
+public class GameInfoView : ViewMono
+{
+    public Image bg;
+}

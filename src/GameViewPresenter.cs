@@ -1,0 +1,3 @@
+public class GameViewPresenter : ViewPresenterMono<GameViewPresenter, GameView>
+{
+}

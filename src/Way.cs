@@ -1,0 +1,7 @@
+public enum Way
+{
+    One,
+    Two,
+    Three,
+    Foure
+}

@@ -1,0 +1,8 @@
+// Stand-in for UnityEngine.Collision: what OnCollisionEnter is told.
+namespace UnityEngine
+{
+    public class Collision
+    {
+        public GameObject gameObject;
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for UnityEngine.SceneManagement.Scene.
+namespace UnityEngine.SceneManagement
+{
+    public struct Scene
+    {
+        public string name;
+        public int buildIndex;
+        public int handle;
+    }
+}
