@@ -38,7 +38,6 @@ public static class GameScene
         GameMgr game = Make<GameMgr>("GameMgr");
         game.lineCarControl = car;
         game.police = police;
-        game.garageName = "Garage";
         game.gameCamera = new GameObject("Main Camera").transform;
         game.cameraParents = new Transform[4];
         for (int i = 0; i < 4; i++)

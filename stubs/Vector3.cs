@@ -31,6 +31,5 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a) => new Vector3(-a.N);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.N * d);
         public static Vector3 operator *(float d, Vector3 a) => new Vector3(a.N * d);
-        public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.N / d);
     }
 }
