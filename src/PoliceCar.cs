@@ -158,6 +158,10 @@ public class PoliceCar : MonoBehaviour
 			{
 				Debug.DrawRay(this.roadWays[i].position, Vector3.forward * this.hit[i].distance, Color.red);
 			}
+			else
+			{
+				this.hit[i].distance = 1000f;
+			}
 		}
 	}
 

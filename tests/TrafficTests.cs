@@ -108,5 +108,9 @@ public class TrafficTests
         Play.Run(20);
         Assert.True(police.transform.position.x > RoadSetting.Instance.roadWay[2]);
         Assert.True((police.body.rotation * Vector3.forward).x > 0f);
+        // A lane with no car ahead is the clearest of all.
+        cars[1].transform.position = new Vector3(RoadSetting.Instance.roadWay[0], 0f, 20f);
+        Play.Run(10);
+        Assert.Equal((int)Way.Three, police.roadId);
     }
 }
