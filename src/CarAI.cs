@@ -97,13 +97,12 @@ public class CarAI : AI
 	public void BeforeGetObject()
 	{
 		this.speed = UnityEngine.Random.Range(GameMgr.Instance.aiSpeed, GameMgr.Instance.aiSpeed + 10f);
-		this.restimer = (float)UnityEngine.Random.Range(6, 10);
+		this.restimer = UnityEngine.Random.Range(6, 10);
 		this.timer = 0f;
 		int num = UnityEngine.Random.Range(0, 2);
-		int num2 = num;
-		if (num2 != 0)
+		if (num != 0)
 		{
-			if (num2 == 1)
+			if (num == 1)
 			{
 				this.type = AIType.Chanage;
 			}
@@ -158,7 +157,7 @@ public class CarAI : AI
 			{
 				this.change = false;
 				this.timer = 0f;
-				this.restimer = (float)UnityEngine.Random.Range(3, 5);
+				this.restimer = UnityEngine.Random.Range(3, 5);
 			}
 		}
 	}
@@ -170,10 +169,9 @@ public class CarAI : AI
 			int num = UnityEngine.Random.Range(0, 2);
 			if (this.way == Way.One || this.way == Way.Two)
 			{
-				int num2 = num;
-				if (num2 != 0)
+				if (num != 0)
 				{
-					if (num2 == 1)
+					if (num == 1)
 					{
 						this.way = Way.Two;
 						this.temp = this.roadWay[1];
@@ -187,10 +185,9 @@ public class CarAI : AI
 			}
 			else if (this.way == Way.Three || this.way == Way.Foure)
 			{
-				int num3 = num;
-				if (num3 != 0)
+				if (num != 0)
 				{
-					if (num3 == 1)
+					if (num == 1)
 					{
 						this.way = Way.Foure;
 						this.temp = this.roadWay[3];
@@ -205,8 +202,8 @@ public class CarAI : AI
 		}
 		else
 		{
-			int num4 = UnityEngine.Random.Range(0, 4);
-			switch (num4)
+			int lane = UnityEngine.Random.Range(0, 4);
+			switch (lane)
 			{
 			case 0:
 				this.way = Way.One;
@@ -221,7 +218,7 @@ public class CarAI : AI
 				this.way = Way.Foure;
 				break;
 			}
-			this.temp = this.roadWay[num4];
+			this.temp = this.roadWay[lane];
 		}
 	}
 
@@ -246,7 +243,6 @@ public class CarAI : AI
 			yield return new WaitForSeconds(0.1f);
 			this.lightYellow.SetActive(false);
 		}
-		yield break;
 	}
 
 	private void RayHit()
