@@ -34,7 +34,7 @@ public class CarAI : AI
 
 	public bool minSpeed;
 
-	private float t;
+	private float rayTimer;
 
 	private LayerMask lm = 1 << 2 | 1 << 10 | 1 << 13;
 
@@ -78,10 +78,10 @@ public class CarAI : AI
 		{
 			this.MoveChanage();
 		}
-		this.t += Time.deltaTime;
-		if (this.t > 0.2f)
+		this.rayTimer += Time.deltaTime;
+		if (this.rayTimer > 0.2f)
 		{
-			this.t = 0f;
+			this.rayTimer = 0f;
 			this.RayHit();
 		}
 		if (this.addSpeed)

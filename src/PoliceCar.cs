@@ -33,9 +33,9 @@ public class PoliceCar : MonoBehaviour
 
 	private bool change;
 
-	private float t;
+	private float rayTimer;
 
-	private float d = 10f;
+	private float lead = 10f;
 
 	private Quaternion target;
 
@@ -43,7 +43,7 @@ public class PoliceCar : MonoBehaviour
 
 	private float steer;
 
-	private int ro;
+	private int firstRoad;
 
 	private LayerMask lm = 1 << 2 | 1 << 10 | 1 << 13;
 
@@ -55,57 +55,57 @@ public class PoliceCar : MonoBehaviour
 	{
 		if (MapManager.Instance.currentMap.gameWay == Map.GameWay.Two)
 		{
-			this.ro = 2;
+			this.firstRoad = 2;
 		}
 		else
 		{
-			this.ro = 0;
+			this.firstRoad = 0;
 		}
 		this.audio.Play();
 	}
 
 	private void Update()
 	{
-		if (base.transform.position.z > this.player.transform.position.z + this.d)
+		if (base.transform.position.z > this.player.transform.position.z + this.lead)
 		{
 			this.speed = Mathf.Lerp(this.speed, GameMgr.Instance.lineCarControl.CurrentSpeed * 0.277f - 2f, Time.deltaTime);
-			this.d = 0f;
+			this.lead = 0f;
 		}
 		else
 		{
-			this.d = 10f;
+			this.lead = 10f;
 			this.speed += Time.deltaTime * 5f;
 			Vector3 position = base.transform.position;
 			position.x = this.road.transform.position.x;
 			position.z = base.transform.position.z - 2f;
 			this.road.position = position;
-			this.t += Time.deltaTime;
-			if (this.t > 0.2f)
+			this.rayTimer += Time.deltaTime;
+			if (this.rayTimer > 0.2f)
 			{
-				this.t = 0f;
+				this.rayTimer = 0f;
 				this.RayHit();
 			}
 		}
-		this.Calu();
+		this.ChooseRoad();
 		this.Move();
 	}
 
-	private int Calu()
+	private int ChooseRoad()
 	{
-		float num = this.hit[this.ro].distance;
-		int num2 = this.ro;
-		for (int i = this.ro; i < this.hit.Length; i++)
+		float farthest = this.hit[this.firstRoad].distance;
+		int best = this.firstRoad;
+		for (int i = this.firstRoad; i < this.hit.Length; i++)
 		{
-			if (this.hit[i].distance > num)
+			if (this.hit[i].distance > farthest)
 			{
-				num = this.hit[i].distance;
-				num2 = i;
+				farthest = this.hit[i].distance;
+				best = i;
 			}
 		}
-		this.gotoRoad = this.roadWays[num2].position.x;
-		this.dis = this.hit[num2].distance;
-		this.roadId = num2;
-		return num2;
+		this.gotoRoad = this.roadWays[best].position.x;
+		this.dis = this.hit[best].distance;
+		this.roadId = best;
+		return best;
 	}
 
 	private void Move()
@@ -183,6 +183,5 @@ public class PoliceCar : MonoBehaviour
 		go.SetActive(true);
 		yield return new WaitForSeconds(0.2f);
 		PoolW.Instance.HideAICar(go);
-		yield break;
 	}
 }
